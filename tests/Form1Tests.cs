@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace machineUI.Tests
+{
+    // The window as Program makes it, with the machine played on MACHINE_TTY (stubs/machine).
+    public class Form1Tests : IDisposable
+    {
+        private readonly Form1 form = new Form1();
+
+        public Form1Tests()
+        {
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+        }
+
+        private Control Find(string name)
+        {
+            return form.Controls.Find(name, true)[0];
+        }
+
+        private void Connect()
+        {
+            ((Button)Find("buttonConnect")).PerformClick();
+            Assert.True(form.portControl.myport.IsOpen);
+        }
+
+        [Fact]
+        public void SendReachesTheMachine()
+        {
+            using (var machine = new FileStream(Environment.GetEnvironmentVariable("MACHINE_TTY"), FileMode.Open))
+            {
+                Connect();
+                Find("textBoxSend").Text = "hello";
+                ((Button)Find("buttonSend")).PerformClick();
+                var buffer = new byte[16];
+                var read = Task.Run(() => machine.Read(buffer, 0, buffer.Length));
+                Assert.True(read.Wait(5000));
+                Assert.Equal("hello", Encoding.ASCII.GetString(buffer, 0, read.Result));
+            }
+        }
+
+        [Fact]
+        public void SendingWhatIsNotBytesClosesThePort()
+        {
+            Connect();
+            form.portControl.SendData("hello");
+            Assert.False(form.portControl.myport.IsOpen);
+        }
+
+        [Fact]
+        public void OpacityOutsideZeroToHundredThrowsAndKeepsTheOldValue()
+        {
+            var panel = Find("extendedPanel1");
+            var opacity = panel.GetType().GetProperty("Opacity");
+            foreach (int value in new[] { -1, 101 })
+            {
+                var e = Assert.Throws<TargetInvocationException>(() => opacity.SetValue(panel, value));
+                Assert.IsType<ArgumentException>(e.InnerException);
+            }
+            Assert.Equal(50, opacity.GetValue(panel));
+        }
+    }
+}
