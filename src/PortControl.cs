@@ -107,6 +107,8 @@ namespace machineUI
                     // receiving is raised only after Open succeeds. If Open throws, it keeps its
                     // previous value.
                     receiving = true;
+                    t = new Thread(DoReceive);
+                    t.Start();
                 }
             }
             catch (Exception e)
@@ -149,7 +151,7 @@ namespace machineUI
                         // from decoding the stale tail. For example, 1 byte read gives a 1-byte
                         // array and a one-character string.
                         Array.Resize(ref InBuffer, nbytes);
-                        string output = System.Text.Encoding.ASCII.GetString(InBuffer);
+                        output = System.Text.Encoding.ASCII.GetString(InBuffer);
 
                         Display disp = new Display(existingform.log);
                         existingform.Invoke(disp, new object[] { output });

@@ -34,6 +34,46 @@ namespace machineUI.Tests
             Assert.True(form.portControl.myport.IsOpen);
         }
 
+        private void Machine(string text)
+        {
+            File.WriteAllText(Environment.GetEnvironmentVariable("MACHINE_TTY"), text);
+        }
+
+        // Lets the receive loop's Invoke calls run, for at most five seconds.
+        private bool Pump(Func<bool> done)
+        {
+            var end = DateTime.Now.AddSeconds(5);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+            }
+            return done();
+        }
+
+        [Fact]
+        public void WhatTheMachineSendsShowsInTheLog()
+        {
+            Connect();
+            Machine("hello");
+            Assert.True(Pump(() => Find("textBoxLog").Text == "hello"));
+            Assert.Equal("hello", form.portControl.read());
+        }
+
+        [Fact]
+        public void EachFullSignalAloneShowsThePanelNamingIt()
+        {
+            Connect();
+            Machine("bb");
+            Assert.True(Pump(() => Find("textBoxLog").Text == "bb"));
+            Assert.False(Find("extendedPanel1").Visible);
+            foreach (var signal in new[] { "b", "y", "p" })
+            {
+                Machine(signal);
+                Assert.True(Pump(() => Find("labelFull").Text == signal + " is full"));
+                Assert.True(Find("extendedPanel1").Visible);
+            }
+        }
+
         [Fact]
         public void SendReachesTheMachine()
         {
