@@ -48,8 +48,8 @@ namespace machineUI
                     Console.WriteLine("This is t");
                 }
                 Console.WriteLine("check success");
-                // Only the output property is compared here, never the character just read. The
-                // form is told only when output was set to "b", "y" or "p" elsewhere.
+                // The character just read is kept in output and compared here.
+                output = ((char)results).ToString();
                 if (output == "b")
                 {
                     Console.WriteLine("Paper is full");

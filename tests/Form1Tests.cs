@@ -74,6 +74,18 @@ namespace machineUI.Tests
             }
         }
 
+        // Mono never raises DataReceived, so the handler is called as the port would call it.
+        [Fact]
+        public void AFullSignalRaisedAsDataReceivedShowsThePanelNamingIt()
+        {
+            form.portControl.myport.Open();
+            Machine("y");
+            var handler = typeof(PortControl).GetMethod("Myport_DataReceived", BindingFlags.NonPublic | BindingFlags.Instance);
+            var raised = Task.Run(() => handler.Invoke(form.portControl, new object[] { form.portControl.myport, null }));
+            Assert.True(Pump(() => raised.IsCompleted));
+            Assert.Equal("y is full", Find("labelFull").Text);
+        }
+
         [Fact]
         public void SendReachesTheMachine()
         {
