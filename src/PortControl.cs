@@ -153,8 +153,7 @@ namespace machineUI
                         Array.Resize(ref InBuffer, nbytes);
                         output = System.Text.Encoding.ASCII.GetString(InBuffer);
 
-                        Display disp = new Display(existingform.log);
-                        existingform.Invoke(disp, new object[] { output });
+                        existingform.Invoke(new Display(existingform.log), new object[] { output });
                         // A match needs exactly one byte in this read. If "b" arrives together
                         // with other bytes, such as "bb", it is not recognised.
                         if (output == "b")
